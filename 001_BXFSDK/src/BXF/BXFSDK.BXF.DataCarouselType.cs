@@ -1,0 +1,38 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace BXFSDK.BXF {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.atsc.org/XMLSchemas/pmcp/2007/3.1")]
+    public class DataCarouselType {
+        
+        /// <remarks/>
+        public DsiType Dsi;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Dii")]
+        public DiiType[] Dii;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("PidList")]
+        public PidListType[] PidList;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public actionType action;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool actionSpecified;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string[] error;
+    }
+}

@@ -1,0 +1,8 @@
+namespace BXFSDK
+{
+    using BXFSDK.BXF;
+
+    public static partial class StringResource
+    {
+    }
+}
