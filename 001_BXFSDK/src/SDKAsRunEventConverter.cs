@@ -97,7 +97,7 @@ namespace BXFSDK
                 basicAsRun.AsRunEventId.BillingReferenceCode = sdkAsRunEvent.BillingReferenceCode;
 
                 // Convert SDKContent to BXFContent.
-                BXF.Content absctContent = new SDKContentConverter().ToBXF(sdkAsRunEvent.Content);
+                BXF.ContentMetaData absctContent = new SDKContentConverter().ToBXF(sdkAsRunEvent.Content);
                 basicAsRun.Content = absctContent;
                 basicAsRun.AsRunDetail = asRunDetail;
                 scheduleAsRun.Item = basicAsRun;

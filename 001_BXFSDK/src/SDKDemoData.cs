@@ -122,10 +122,10 @@ namespace BXFSDK
                 Schedule.Version = 1;
             }
 
-            Debug.Assert(Schedule.DayPattern == "ThisPattern");
-            if (!Schedule.DayPattern.Equals("ThisPattern"))
+            Debug.Assert(Schedule.dayPattern == "ThisPattern");
+            if (!Schedule.dayPattern.Equals("ThisPattern"))
             {
-                Schedule.DayPattern = "ThisPattern";
+                Schedule.dayPattern = "ThisPattern";
             }
         }
 
@@ -178,22 +178,22 @@ namespace BXFSDK
             // Both schedules share type and dates but differ in ID, title and day pattern, so the
             // checks can tell the two sides apart.
             Debug.Assert(Schedule.ScheduleId != SourceSchedule.ScheduleId);
-            Debug.Assert(Schedule.ScheduleType == SourceSchedule.ScheduleType);
-            Debug.Assert(Schedule.Title != SourceSchedule.Title);
-            Debug.Assert(Schedule.DayPattern != SourceSchedule.DayPattern);
-            Debug.Assert(Schedule.StartDate.Equals(SourceSchedule.StartDate));
-            Debug.Assert(Schedule.EndDate.Equals(SourceSchedule.EndDate));
+            Debug.Assert(Schedule.Type == SourceSchedule.Type);
+            Debug.Assert(Schedule.ScheduleName != SourceSchedule.ScheduleName);
+            Debug.Assert(Schedule.dayPattern != SourceSchedule.dayPattern);
+            Debug.Assert(Schedule.ScheduleStart.Equals(SourceSchedule.ScheduleStart));
+            Debug.Assert(Schedule.ScheduleEnd.Equals(SourceSchedule.ScheduleEnd));
             Debug.Assert(Schedule.AnyAttribute == null && SourceSchedule.AnyAttribute == null);
 
             // The result is expected to keep the receiver's day pattern, type and dates, while its
             // ID and title differ from the receiver's.
             Debug.Assert(Schedule.ScheduleId != TargetSchedule.ScheduleId);
-            Debug.Assert(Schedule.ScheduleType == TargetSchedule.ScheduleType);
-            Debug.Assert(Schedule.DayPattern == TargetSchedule.DayPattern);
-            Debug.Assert(Schedule.StartDate.Equals(TargetSchedule.StartDate));
-            Debug.Assert(Schedule.EndDate.Equals(TargetSchedule.EndDate));
+            Debug.Assert(Schedule.Type == TargetSchedule.Type);
+            Debug.Assert(Schedule.dayPattern == TargetSchedule.dayPattern);
+            Debug.Assert(Schedule.ScheduleStart.Equals(TargetSchedule.ScheduleStart));
+            Debug.Assert(Schedule.ScheduleEnd.Equals(TargetSchedule.ScheduleEnd));
             Debug.Assert(Schedule.AnyAttribute == null && TargetSchedule.AnyAttribute == null);
-            Debug.Assert(Schedule.Title != TargetSchedule.Title);
+            Debug.Assert(Schedule.ScheduleName != TargetSchedule.ScheduleName);
         }
 
         static void HeaderElementListDemo()

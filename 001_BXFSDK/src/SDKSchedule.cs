@@ -13,6 +13,34 @@ namespace BXFSDK
             eVents = new SDKEvent[0];
         }
 
+        /// <summary>
+        /// The numeric schedule id is kept in the first four bytes of ScheduleId.
+        /// </summary>
+        public SDKSchedule(int scheduleId, byte scheduleType, string scheduleName, string dayPattern, SDKDate scheduleStart, SDKDate scheduleEnd)
+            : this()
+        {
+            ScheduleId = new Guid(scheduleId, 0, 0, new byte[8]);
+            Type = (SDKScheduleType)scheduleType;
+            ScheduleName = scheduleName;
+            this.dayPattern = dayPattern;
+            ScheduleStart = scheduleStart.Value;
+            ScheduleEnd = scheduleEnd.Value;
+        }
+
+        public int Version = 1;
+        public System.Xml.XmlAttribute[] AnyAttribute;
+
+        /// <summary>
+        /// Returns a copy of this schedule that takes its id and name from source.
+        /// </summary>
+        public SDKSchedule Copy(SOAPSchedule source)
+        {
+            SDKSchedule copy = (SDKSchedule)MemberwiseClone();
+            copy.ScheduleId = source.ScheduleId;
+            copy.ScheduleName = source.ScheduleName;
+            return copy;
+        }
+
         /// <summary>イベント数とアクセスするとSDKEventを、アクセスすると配列を返す。</summary>
         /// <param name="index">index</param>
         public SDKEvent this[int index]

@@ -189,4 +189,18 @@ namespace BXFSDK
     public delegate void cbAsRun(SDKAsRunList ScheduleAsRun);
     public delegate void cbDubList(SDKDubList DubList);
     public delegate void cbException(SDKException exception);
+
+    /// <summary>
+    /// Callbacks for received schedules, header-only messages (ACK, heartbeat), purge lists,
+    /// queries and raw XML, and for the transport's received messages and send results.
+    /// </summary>
+    public delegate void cbSchedules(SDKMessageHeader bxfHeader, SDKSchedule Schedule);
+    public delegate void cbbxfHeaderOnly(SDKMessageHeader bxfHeader);
+    public delegate void cbPurgeList(SDKPurgeList PurgeList);
+    public delegate bool cbboxmlMessage(string xmlMessage);
+    public delegate void cbxmlMessage(string xmlMessage);
+    public delegate void cbQuery(SDKMessageHeader bxfHeader, SDKQuery sdkQuery);
+    public delegate void cbQueryRespose(SDKMessageHeader bxfHeader, SDKQueryResponse sdkQueryResponse);
+    public delegate string cbMessageReceived(string xmlMessage);
+    public delegate void cbResponse(SDKResponse response);
 }

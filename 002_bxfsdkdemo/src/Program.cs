@@ -147,7 +147,7 @@ namespace bxf_sdk_demo
 
             for (int i = 0; i < AsRunList.Length; i++)
             {
-                SDKAsRun asRun = AsRunList[i];
+                SDKAsRunEvent asRun = AsRunList[i];
                 Console.Write(".");
             }
 
