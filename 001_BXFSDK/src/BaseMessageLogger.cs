@@ -62,7 +62,7 @@ namespace BXFSDK
             CultureInfo culture = new CultureInfo("en-US");
             DateTime now = DateTime.Now;
 
-            // Example: .\Log\BxfMessages\yyyy-MM-dd\out_HH-mm-ss-fff_ID.xml.
+            // Example: ./Log/BxfMessages/yyyy-MM-dd/out_HH-mm-ss-fff_ID.xml.
             string filename = string.Format(
                 FileTemplate,
 

@@ -3,7 +3,7 @@ using BXFSDK.BXF;
 namespace BXFSDK
 {
     /// <summary>
-    /// Singleton that writes each message to its own file and keeps an index in .\Log\bxfmsg.log.
+    /// Singleton that writes each message to its own file and keeps an index in ./Log/bxfmsg.log.
     /// </summary>
     public class BxfMessageLogger : BaseMessageLogger
     {
@@ -19,8 +19,8 @@ namespace BXFSDK
         {
             // {0}-{2} form the date directory, {3} is in or out, {4}-{7} are hour, minute, second
             // and milliseconds, and {8} is the id.
-            FileTemplate = ".\\Log\\BxfMessages\\{0}-{1}-{2}\\{3}_{4}-{5}-{6}-{7}_{8}.xml";
-            FileName = ".\\Log\\bxfmsg.log";
+            FileTemplate = "./Log/BxfMessages/{0}-{1}-{2}/{3}_{4}-{5}-{6}-{7}_{8}.xml";
+            FileName = "./Log/bxfmsg.log";
             Title = "BXF Message log";
         }
 

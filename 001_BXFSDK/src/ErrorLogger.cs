@@ -34,7 +34,7 @@ namespace BXFSDK
         private ErrorLogger()
         {
             // Relative path, so the log goes under the working directory.
-            FileName = @".\Log\errorlog.html";
+            FileName = @"./Log/errorlog.html";
             Title = @"BXF SDK error log";
         }
 

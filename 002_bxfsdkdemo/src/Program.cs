@@ -18,14 +18,14 @@ namespace bxf_sdk_demo
 
             // Create BXF side of Demo: Traffic System
             //
-            SDKBox bxfBox = new SDKBox("DemoConfig\\conf.traffic.xml");
+            SDKBox bxfBox = new SDKBox("DemoConfig/conf.traffic.xml");
 
             TrafficAgent agent = new TrafficAgent();
 
             TransportAdapter_HttpPost httpPostAdapter = new TransportAdapter_HttpPost();
             
             // Create BXF side of Demo: Automation System     
-            SDKBox sciBox = new SDKBox("DemoConfig\\conf.automation.xml");                    
+            SDKBox sciBox = new SDKBox("DemoConfig/conf.automation.xml");                    
 
             AutomationAgent sciAgent = new AutomationAgent();
 
@@ -175,7 +175,7 @@ namespace bxf_sdk_demo
             // The path is resolved against the current working directory, four levels up, so
             // starting the program from another folder makes StreamReader throw for a missing file
             // or directory.
-            StreamReader r = new StreamReader(@"..\..\..\..\_resources_\examples\" + file);
+            StreamReader r = new StreamReader(@"../../../../_resources_/examples/" + file);
             string Result = r.ReadToEnd();
             r.Close();
             return Result ;
