@@ -54,8 +54,6 @@ namespace BXFSDK
             // Action.
             sdkEventData.Action = new SDKActionConverter().ToSDK(eventData.actionSpecified, eventData.action);
 
-            new SDKEventDataConverter().ToBXF(sdkEventData);
-
             return sdkEventData;
         }
         #endregion

@@ -43,7 +43,7 @@ namespace BXFSDK
         public BXF.BxfMessageBxfQuery ToBXF(SDKQuery sdkQuery)
         {
             // Each clause is written as name="value" and joined with " and ". For example, a=1 and
-            // b=2 give `  a="1"  and  b="2"`, with the extra spaces that the format string adds.
+            // b=2 give `a="1" and b="2"`.
             var bxfQuery = new BXF.BxfMessageBxfQuery();
 
             // name1=value1 and name2=value2,...
@@ -51,7 +51,7 @@ namespace BXFSDK
             string combined = "";
             foreach (var e in sdkQuery.WhereClause)
             {
-                combined = String.Format("{0} {1} {2}=\"{3}\"", combined, andStr, e.WhereClauseName, e.WhereClauseValue);
+                combined = String.Format("{0}{1}{2}=\"{3}\"", combined, andStr, e.WhereClauseName, e.WhereClauseValue);
                 andStr = " and ";
             }
             bxfQuery.WhereClause = combined;

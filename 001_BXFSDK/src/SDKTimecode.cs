@@ -80,7 +80,7 @@ namespace BXFSDK
         }
 
         /// <summary>
-        /// Days are dropped. Frames assume 30 fps, so 500 ms gives floor(500 / 33.33) = 15.
+        /// Days are dropped. Frames assume 30 fps, so 500 ms gives floor(500 * 30 / 1000) = 15.
         /// </summary>
         public static explicit operator SDKTimecode(TimeSpan timeSpan)
         {
@@ -91,7 +91,7 @@ namespace BXFSDK
                 Seconds = (byte)timeSpan.Seconds,
                 Dropframe = false,
                 FrameRate = 30,
-                Frames = (byte)Math.Floor((double)timeSpan.Milliseconds / (1000d / 30)),
+                Frames = (byte)Math.Floor((double)timeSpan.Milliseconds * 30 / 1000d),
             };
         }
 

@@ -79,14 +79,21 @@ namespace BXFSDK
             {
                 var nonprogramContent = new NonProgramContent();
                 nonprogramContent.ContentMetaData = new SDKContentConverter().ToBXF(sdkContentTransfer.NonProgram_Content);
-                nonprogramContent.Details.SpotType = ToEnum<NonProgramDetailSpotType>(sdkContentTransfer.NonProgram_SpotType);
+                nonprogramContent.Details = new NonProgramDetail();
+                nonprogramContent.Details.SpotType = new NonProgramDetailSpotType();
+                nonprogramContent.Details.SpotType.Value = sdkContentTransfer.NonProgram_SpotType;
                 bxfContentTransfer.Content.Item = nonprogramContent;
             }
 
             var converter = new SDKTransferMediaConverter();
+            bxfContentTransfer.Source = new ContentTransferSource();
             bxfContentTransfer.Source.Media = converter.ToBXF(sdkContentTransfer.Source);
             bxfContentTransfer.Destination = new ContentTransferDestination[sdkContentTransfer.Destination.Length];
-            for (int i = 0; i < bxfContentTransfer.Destination.Length; i++) bxfContentTransfer.Destination[i].Media = converter.ToBXF(sdkContentTransfer.Destination[i]);
+            for (int i = 0; i < bxfContentTransfer.Destination.Length; i++)
+            {
+                bxfContentTransfer.Destination[i] = new ContentTransferDestination();
+                bxfContentTransfer.Destination[i].Media = converter.ToBXF(sdkContentTransfer.Destination[i]);
+            }
             return bxfContentTransfer;
         }
     }

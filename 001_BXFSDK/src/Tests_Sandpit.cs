@@ -815,9 +815,9 @@ namespace BXFSDK
 
         public String Macro_Name = String.Empty;
 
-        public SDKAudioTransitionMode[] AudioTransitionMode;
-        public SDKAudioTransitionType[] AudioTransitionType;
-        public SDKAudioTransitionRate[] AudioTransitionRate;
+        public SDKAudioTransitionMode[] AudioTransitionMode = new SDKAudioTransitionMode[0];
+        public SDKAudioTransitionType[] AudioTransitionType = new SDKAudioTransitionType[0];
+        public SDKAudioTransitionRate[] AudioTransitionRate = new SDKAudioTransitionRate[0];
 
         public SDKVideoTransitionType    VideoTransitionInType;
         public String VideoTransitionPattern = String.Empty;
