@@ -20,8 +20,7 @@ namespace BXFSDK
 
         public static SDKDate GetDateTimeNow()
         {
-            DateTime now = DateTime.Now;
-            return new SDKDate(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second);
+            return FromDateTime(DateTime.Now);
         }
 
         public static SDKDate GetDateTimeDayBefore(SDKDate date)
