@@ -215,7 +215,6 @@ namespace BXFSDK.BXF
     }
 
     [Serializable]
-    [XmlInclude(typeof(EventDataLengthOptionDuration))]
     [GeneratedCode("xsd", "4.0.30319.17929")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
@@ -228,8 +227,6 @@ namespace BXFSDK.BXF
     }
 
     [Serializable]
-    [XmlInclude(typeof(EventDataStartDateTime))]
-    [XmlInclude(typeof(EventDataLengthOptionEndDateTime))]
     [GeneratedCode("xsd", "4.0.30319.17929")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
