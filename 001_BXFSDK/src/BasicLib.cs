@@ -156,7 +156,7 @@ namespace BXFSDK
                 int st = outer.IndexOf(signStart);
                 int nd = outer.IndexOf(signEnd, st);
                 int nd2 = outer.IndexOf(signEnd2, st);
-                if (nd > nd2) { nd = nd2; }
+                if (nd2 >= 0 && nd > nd2) { nd = nd2; }
 
                 string inner = outer.Substring(st + signStart.Length, nd - st - signStart.Length).Trim();
                 inner = inner.Trim();

@@ -217,8 +217,8 @@ namespace BXFSDK
 
         private string FormatHTMLString(string inStr)
         {
-            // Escapes angle brackets and double quotes as numeric entities so data shows as text.
-            return inStr.Replace("<", "&#60;").Replace(">", "&#62;").Replace("\"", "&#34;");
+            // Escapes ampersands, angle brackets and double quotes as numeric entities so data shows as text.
+            return inStr.Replace("&", "&#38;").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\"", "&#34;");
         }
     }
 }

@@ -92,8 +92,8 @@ namespace BXFSDK
             {
                 BXF.BasicAsRun basicAsRun = new BXF.BasicAsRun();
                 basicAsRun.AsRunEventId = new BXFSDK.BXF.EventExtId();
-                // An empty EventId becomes null, so no event id value is written.
-                basicAsRun.AsRunEventId.Item = sdkAsRunEvent.EventId.Length > 0 ? sdkAsRunEvent.EventId : null;
+                // An empty or null EventId becomes null, so no event id value is written.
+                basicAsRun.AsRunEventId.Item = !string.IsNullOrEmpty(sdkAsRunEvent.EventId) ? sdkAsRunEvent.EventId : null;
                 basicAsRun.AsRunEventId.BillingReferenceCode = sdkAsRunEvent.BillingReferenceCode;
 
                 // Convert SDKContent to BXFContent.

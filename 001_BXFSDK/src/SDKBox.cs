@@ -17,8 +17,8 @@ namespace BXFSDK
 
         /// <summary>
         /// cfg is read as a file path if that file exists, and as XML text otherwise. If loading
-        /// fails, xmlCfg stays null and AddCube ignores every cube. A null XmlResolver keeps
-        /// external resources from being fetched.
+        /// fails, the error goes to SDKExceptionHandler, xmlCfg stays null and AddCube ignores
+        /// every cube. A null XmlResolver keeps external resources from being fetched.
         /// </summary>
         public SDKBox(string cfg)
         {
@@ -35,9 +35,10 @@ namespace BXFSDK
                     xmlCfg.LoadXml(cfg);
                 }
             }
-            catch
+            catch (System.Exception e)
             {
                 xmlCfg = null;
+                SDKExceptionHandler.Instance.NewException("SDKBox Config Error", e);
             }
 
             cubes = new List<IBoxableCube>();

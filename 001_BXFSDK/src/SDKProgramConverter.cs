@@ -192,15 +192,15 @@ namespace BXFSDK
         }
 
         /// <summary>
-        /// The result always has two slots. Slots with no BXF offset stay null, and an offset that
-        /// has no OffsetTime gives an empty string.
+        /// The result always has two slots. Slots with no BXF offset stay null, an offset that
+        /// has no OffsetTime gives an empty string, and offsets past the second are not read.
         /// </summary>
         private string[] OffsetToSDK(BXF.NonPrimaryEvent nonPrimaryEvent)
         {
             var str = new string[2];
             if (nonPrimaryEvent.Offset != null)
             {
-                for (int i = 0; i < nonPrimaryEvent.Offset.Length; i++)
+                for (int i = 0; i < nonPrimaryEvent.Offset.Length && i < str.Length; i++)
                 {
                     str[i] = isObj(nonPrimaryEvent.Offset[i].OffsetTime) ? nonPrimaryEvent.Offset[i].OffsetTime.SmpteTimeCode : string.Empty;
                 }

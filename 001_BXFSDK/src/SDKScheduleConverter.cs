@@ -32,13 +32,13 @@ namespace BXFSDK
             (sdkSchedule as SDKScheduleBase).ChannelNumber =
                 (sdkSchedule as SDKScheduleBase).ChannelShortName =
                 (sdkSchedule as SDKScheduleBase).ChannelName =
-                (sdkSchedule as SDKScheduleBase).ChannelDesc = null;
+                (sdkSchedule as SDKScheduleBase).ChannelDesc = string.Empty;
             if (schedule.Channel != null)
             {
-                sdkSchedule.ChannelNumber = schedule.Channel.channelNumber;
-                sdkSchedule.ChannelShortName = schedule.Channel.shortName;
-                if(schedule.Channel.Name != null)sdkSchedule.ChannelName = getStringSpecified(schedule.Channel.Name[0].Value, schedule.Channel.Name.Length > 0);
-                if (schedule.Channel.Description != null) sdkSchedule.ChannelDesc = getStringSpecified(schedule.Channel.Description[0].Value, schedule.Channel.Description.Length > 0);
+                sdkSchedule.ChannelNumber = schedule.Channel.channelNumber ?? string.Empty;
+                sdkSchedule.ChannelShortName = schedule.Channel.shortName ?? string.Empty;
+                if(schedule.Channel.Name != null && schedule.Channel.Name.Length > 0)sdkSchedule.ChannelName = getStringSpecified(schedule.Channel.Name[0].Value, schedule.Channel.Name[0].Value != null);
+                if (schedule.Channel.Description != null && schedule.Channel.Description.Length > 0) sdkSchedule.ChannelDesc = getStringSpecified(schedule.Channel.Description[0].Value, schedule.Channel.Description[0].Value != null);
             }
 
             sdkSchedule.ScheduleName = isObj(schedule.ScheduleName) ? schedule.ScheduleName.Value : string.Empty;
@@ -51,9 +51,9 @@ namespace BXFSDK
             if (sdkSchedule.Actions.Count > 0) sdkSchedule.ActionAsString(sdkSchedule.Actions.Peek());
 
             //Items/Events
-            var cnt = schedule.Items.Length;
-            // schedule.Items must be non-null. Items whose kind does not match T are skipped
-            // without error.
+            var cnt = schedule.Items != null ? schedule.Items.Length : 0;
+            // A schedule without items gives no events. Items whose kind does not match T are
+            // skipped without error.
             for (int i = 0; i < cnt; i++)
             {
                 //if it's a Event

@@ -153,7 +153,7 @@ namespace BXFSDK
 
             BXF.VideoTransition videoTransition = eventData.Transitions.VideoTransitions;
 
-            sdkEventData.VideoTransitionPattern = videoTransition.TransitionPattern;
+            sdkEventData.VideoTransitionPattern = videoTransition.TransitionPattern ?? string.Empty;
             sdkEventData.VideoTransitionInType = videoTransition.TransitionInTypeSpecified ? ToEnum<SDKVideoTransitionType>(videoTransition.TransitionInType.ToString()) : SDKVideoTransitionType.None;
             sdkEventData.VideoTransitionInRate = videoTransition.TransitionInRateSpecified ? ToEnum<SDKVideoRate>(videoTransition.TransitionInRate.ToString()) : SDKVideoRate.None;
             sdkEventData.VideoTransitionOutType = videoTransition.TransitionOutTypeSpecified ? ToEnum<SDKVideoTransitionType>(videoTransition.TransitionOutType.ToString()) : SDKVideoTransitionType.None;

@@ -170,6 +170,9 @@ namespace BXFSDK
             altId.idType = sdkContent.AlternateIdType;
             content.ContentId.Items[0] = hn;
             content.ContentId.Items[1] = altId;
+            // Name and Description are written only when non-empty, with the language "eng".
+            if (!string.IsNullOrEmpty(sdkContent.Name)) content.Name = new BXF.BxfText[] { new BXF.BxfText() { Value = sdkContent.Name, lang = "eng" } };
+            if (!string.IsNullOrEmpty(sdkContent.Description)) content.Description = new BXF.BxfText[] { new BXF.BxfText() { Value = sdkContent.Description, lang = "eng" } };
             content.action = new SDKActionConverter().ToBXF(ref content.actionSpecified, sdkContent.Action);
             return content;
         }
@@ -354,21 +357,23 @@ namespace BXFSDK
         }
 
         /// <summary>
-        /// timecode must not be null. An existing SMPTE start is updated in place, so its broadcast
-        /// date is kept.
+        /// A null timecode leaves the start as it is. An existing SMPTE start is updated in place,
+        /// so its broadcast date is kept.
         /// </summary>
         public void SetTimecode(ref BXF.EventData eventData, SDKTimecode timecode)
         { 
+          if (timecode == null)
+              return;
           BXF.EventDataStartDateTime bxfdt = eventData.StartDateTime;
           if (bxfdt == null)
               bxfdt = new BXF.EventDataStartDateTime();
 
           // A UTC start cannot hold a timecode. It is turned into an SMPTE start whose start of
-          // broadcast day is the old UTC value.
+          // broadcast day is the old UTC value and whose broadcast date is that value's date.
           if(bxfdt.Item is BXF.BxfUtcDateTime)
           { 
               BXF.BxfUtcDateTime utcDT = (BXF.BxfUtcDateTime)bxfdt.Item;
-              bxfdt.Item = new BXF.BxfSmpteDateTime() { utcStartofBroadcastDay = utcDT.Value, utcStartofBroadcastDaySpecified = true};
+              bxfdt.Item = new BXF.BxfSmpteDateTime() { broadcastDate = utcDT.Value.Date, utcStartofBroadcastDay = utcDT.Value, utcStartofBroadcastDaySpecified = true};
           }
 
           BXF.BxfSmpteDateTime dt = bxfdt.Item as BXF.BxfSmpteDateTime;

@@ -178,7 +178,6 @@ namespace BXFSDK
     public class HTTPConnectorOut
     {
         private string url;
-        private string xml;
         public event cbResponse OnResponse;
 
         public HTTPConnectorOut(String URL)
@@ -193,8 +192,7 @@ namespace BXFSDK
         {
             try
             {
-                xml = xmlMessage;
-                Thread bgThread = new Thread(new ThreadStart(Start));
+                Thread bgThread = new Thread(() => Start(xmlMessage));
                 bgThread.IsBackground = true;
                 bgThread.Name = "HttpConnectorOut";
                 bgThread.Start();
@@ -205,7 +203,7 @@ namespace BXFSDK
             }
         }
 
-        public void Start()
+        public void Start(string xml)
         {
             try
             {
@@ -229,6 +227,7 @@ namespace BXFSDK
             catch (Exception ex)
             {
                 // A failure is reported to the subscriber and also logged.
+                if (ex is WebException && ((WebException)ex).Response != null) ((WebException)ex).Response.Close();
                 callbackResponse(new SDKResponse("WOT HTTP", false, ex.Message));
                 SDKExceptionHandler.Instance.NewException("HttpPost Adapter O Error", ex);
             }

@@ -31,7 +31,12 @@ namespace BXFSDK.Tests
             Assert.True(Validator("<Cubes>" + Schema + Loggers + "</Cubes>").Validate(Valid));
 
             // An unreadable config leaves the box without cubes: the validator never gets its schema.
+            SDKException reported = null;
+            cbException report = e => reported = e;
+            SDKExceptionHandler.Instance.OnException += report;
             Assert.False(Validator("<Cubes>" + Schema + Loggers).Validate(Valid));
+            SDKExceptionHandler.Instance.OnException -= report;
+            Assert.Equal("SDKBox Config Error", reported.Message);
 
             SDKBox box = new SDKBox("<Cubes>" + Schema + "</Cubes>");
             SDKException agent = Assert.Throws<SDKException>(() => box.AddCube(new TrafficAgent(), "Agent"));

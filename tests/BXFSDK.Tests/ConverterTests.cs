@@ -146,6 +146,19 @@ namespace BXFSDK.Tests
             Assert.Null(times.GetDuration(new BXF.BxfDuration { Item = "half a minute" }));
             Assert.Null(times.BxfDateTime2DateTime(new BXF.BxfDateTime()));
             Assert.Null(times.BxfDateTime2DateTime(42));
+            BXF.EventData utc = new BXF.EventData();
+            utc.StartDateTime = new BXF.EventDataStartDateTime { Item = new BXF.BxfUtcDateTime { Value = new DateTime(2026, 12, 15, 6, 0, 0) } };
+            times.SetTimecode(ref utc, SDKTimecode.Parse("06:00:00:00"));
+            Assert.Equal(new DateTime(2026, 12, 15), times.GetStartDateTime(utc));
+
+            SDKScheduleConverter<SDKSchedule> schedules = new SDKScheduleConverter<SDKSchedule>();
+            BXF.Schedule channel = schedules.ToBXF(new SDKSchedule());
+            channel.Channel = new BXF.Channel { Name = new BXF.TextType[0], Description = new BXF.TextType[0] };
+            Assert.Equal("", schedules.ToSDK(channel, "", Guid.Empty).ChannelName);
+
+            BXF.DiiType dii = (BXF.DiiType)new System.Xml.Serialization.XmlSerializer(typeof(BXF.DiiType)).Deserialize(
+                new System.IO.StringReader("<DiiType identification='5' />"));
+            Assert.Equal(5, dii.Identification);
 
             Assert.Null(new SDKEventDataConverter().ToSDK(null));
             Assert.Null(new SDKTransferConverter().ToSDK(null, Guid.Empty));

@@ -16,6 +16,8 @@ namespace BXFSDK.Tests
             basic.BillingReferenceCode = "BILL7";
             basic.Content = new SDKContent();
             basic.Content.HouseNumber = "H9";
+            basic.Content.Name = "Evening News";
+            basic.Content.Description = "Local news";
             basic.Status = new[] { SDKAsRunStatusType.AiredWithoutDiscrepancy, SDKAsRunStatusType.TechnicalDifficulty };
             basic.Type = SDKScheduleEventType.Comment;
             basic.StartDateTime = new DateTime(2026, 12, 15);
@@ -26,8 +28,11 @@ namespace BXFSDK.Tests
             complete.Event.Elements = new[] { Boxes.Event(SDKEventType.PrimaryProgram, DateTime.Today, "06:00:00:00") };
             complete.Status = new[] { SDKAsRunStatusType.Preempted };
             complete.Type = SDKScheduleEventType.BreakHeader;
+            SDKAsRunEvent billed = new SDKAsRunEvent();
+            billed.BillingReferenceCode = "BILL8";
             list.AddAsRunEvent(basic);
             list.AddAsRunEvent(complete);
+            list.AddAsRunEvent(billed);
 
             using (Boxes boxes = new Boxes())
             {
@@ -42,6 +47,8 @@ namespace BXFSDK.Tests
                 Assert.Equal(basic.EventId, got[0].EventId);
                 Assert.Equal("BILL7", got[0].BillingReferenceCode);
                 Assert.Equal("H9", got[0].Content.HouseNumber);
+                Assert.Equal("Evening News", got[0].Content.Name);
+                Assert.Equal("Local news", got[0].Content.Description);
                 Assert.Equal(basic.Status, got[0].Status);
                 Assert.Equal(SDKScheduleEventType.Comment, got[0].Type);
                 Assert.Equal(new DateTime(2026, 12, 15), got[0].StartDateTime);
@@ -53,6 +60,10 @@ namespace BXFSDK.Tests
                 Assert.Equal(complete.Event.Elements[0].Data.EventId, got[1].Event.Elements[0].Data.EventId);
                 Assert.Equal(complete.Status, got[1].Status);
                 Assert.Equal(SDKScheduleEventType.BreakHeader, got[1].Type);
+
+                // An as-run that arrived without an event id converts back.
+                BXF.BasicAsRun again = (BXF.BasicAsRun)new SDKAsRunEventConverter().ToBXF(got[2]).Item;
+                Assert.Equal("BILL8", again.AsRunEventId.BillingReferenceCode);
             }
         }
 

@@ -135,10 +135,10 @@ namespace BXFSDK.Tests
             }
         }
 
-        private static string ScheduledEvent(string id, string action, string start, string elements)
+        private static string ScheduledEvent(string id, string action, string start, string elements, string data = "")
         {
             return $"<ScheduledEvent{action}><EventData><EventId><EventId>urn:uuid:{id}</EventId></EventId>" +
-                $"<StartDateTime>{start}</StartDateTime></EventData>{elements}</ScheduledEvent>";
+                $"<StartDateTime>{start}</StartDateTime>{data}</EventData>{elements}</ScheduledEvent>";
         }
 
         [Fact]
@@ -149,7 +149,8 @@ namespace BXFSDK.Tests
                 "<ScheduleElements><EventData><EventId><EventId>urn:uuid:00000000-0000-0000-0000-0000000000e2</EventId></EventId></EventData></ScheduleElements>";
             string xml = Boxes.Message("Information", "urn:uuid:" + Guid.NewGuid(),
                 "<BxfData><Schedule type='Primary' action='update'>" +
-                ScheduledEvent("00000000-0000-0000-0000-000000000001", "", smpte, elements) +
+                ScheduledEvent("00000000-0000-0000-0000-000000000001", "", smpte, elements,
+                    "<Transitions><VideoTransitions><TransitionInType>Cut</TransitionInType></VideoTransitions></Transitions>") +
                 ScheduledEvent("00000000-0000-0000-0000-000000000002", " action='remove'", smpte, "") +
                 ScheduledEvent("00000000-0000-0000-0000-000000000003", "", "<UtcDateTime>2026-12-15T06:10:00Z</UtcDateTime>", "") +
                 "</Schedule></BxfData>");
@@ -176,6 +177,27 @@ namespace BXFSDK.Tests
                 boxes.Automation.OnHeartbeat += header => next.TrySetResult(header);
                 boxes.Traffic.SendHeartbeat();
                 Boxes.Wait(next);
+
+                // The schedule as received, without a channel, a video pattern or a timecode,
+                // goes back to traffic; so does one with a third offset and one with no events.
+                var echoed = new System.Collections.Concurrent.BlockingCollection<SDKSchedule>();
+                boxes.Traffic.OnSchedules += (header, s) => echoed.Add(s);
+                boxes.Automation.SendSchedules(new[] { got });
+                Assert.True(echoed.TryTake(out SDKSchedule back, 10000));
+                Assert.Equal("", back.ChannelName);
+                Assert.Equal(SDKVideoTransitionType.Cut, back[0].Data.VideoTransitionInType);
+                Assert.Equal(new DateTime(2026, 12, 15), back[2].Data.StartDateTime.Value.Date);
+
+                string offsets = "<Offset><OffsetTime><SmpteTimeCode>00:00:01:00</SmpteTimeCode></OffsetTime></Offset>";
+                boxes.Automation.SendBxfXmlMessage(Boxes.Message("Information", "urn:uuid:" + Guid.NewGuid(),
+                    "<BxfData><Schedule type='Primary'>" + ScheduledEvent("00000000-0000-0000-0000-000000000004", "", smpte, "",
+                    "<NonPrimaryEvent><NonPrimaryEventName>Logo</NonPrimaryEventName>" + offsets + offsets + offsets + "</NonPrimaryEvent>") +
+                    "</Schedule></BxfData>"));
+                Assert.True(echoed.TryTake(out back, 10000));
+                Assert.Equal(new[] { "00:00:01:00", "00:00:01:00" }, back[0].Data.NonPrymary_Offset);
+                boxes.Automation.SendSchedules(new[] { new SDKSchedule() });
+                Assert.True(echoed.TryTake(out back, 10000));
+                Assert.Equal(0, back.Length);
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Linq;
 using System.Net.Http;
 using Xunit;
 
@@ -16,7 +17,8 @@ namespace BXFSDK.Tests
             SDKBox box = new SDKBox($"<Cubes><HttpPostAdapter send='{send}' listen='{listen}' /></Cubes>");
             TransportAdapter_HttpPost adapter = new TransportAdapter_HttpPost();
             box.AddCube(adapter, "HttpPostAdapter");
-            adapter.OnMessageReceived = body => "got:" + body;
+            var bodies = new System.Collections.Concurrent.BlockingCollection<string>();
+            adapter.OnMessageReceived = body => { bodies.Add(body); return "got:" + body; };
             var response = Boxes.Expect<SDKResponse>();
             adapter.OnResponse = r => response.TrySetResult(r);
             box.Activate();
@@ -41,6 +43,19 @@ namespace BXFSDK.Tests
                 Assert.False(failed.Success);
                 Assert.Equal("WOT HTTP", failed.Description);
                 Assert.NotEmpty(failed.ErrorMessage);
+
+                // Posts made at the same time each send their own message.
+                SDKBox senderBox = new SDKBox($"<Cubes><HttpPostAdapter send='{listen}' listen='{Boxes.Url("out")}' /></Cubes>");
+                TransportAdapter_HttpPost sender = new TransportAdapter_HttpPost();
+                senderBox.AddCube(sender, "HttpPostAdapter");
+                senderBox.Activate();
+                while (bodies.TryTake(out _)) { }
+                string[] sent = Enumerable.Range(10, 50).Select(i => $"<m{i}/>").ToArray();
+                System.Threading.Tasks.Parallel.ForEach(sent, sender.Post);
+                string[] got = new string[sent.Length];
+                for (int i = 0; i < got.Length; i++) Assert.True(bodies.TryTake(out got[i], 10000));
+                Assert.Equal(sent, got.OrderBy(b => b));
+                senderBox.Terminate();
             }
             finally
             {

@@ -16,7 +16,7 @@ namespace BXFSDK.BXF {
         public ModuleType[] Module;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("identification")]
         public ushort Identification;
         
         /// <remarks/>

@@ -105,7 +105,7 @@ namespace BXFSDK.BXF
 			}
 			catch (Exception ex)
 			{
-				retVal = string.Format(string.Format("{0}: {1}", "BXF Message Serialize Error", ex.Message));
+				retVal = string.Format("{0}: {1}", "BXF Message Serialize Error", ex.Message);
                 ErrorLogger.Instance.Error(retVal);
 			}
 			return retVal;
