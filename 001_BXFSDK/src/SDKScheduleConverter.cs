@@ -37,8 +37,8 @@ namespace BXFSDK
             {
                 sdkSchedule.ChannelNumber = schedule.Channel.channelNumber ?? string.Empty;
                 sdkSchedule.ChannelShortName = schedule.Channel.shortName ?? string.Empty;
-                if(schedule.Channel.Name != null && schedule.Channel.Name.Length > 0)sdkSchedule.ChannelName = getStringSpecified(schedule.Channel.Name[0].Value, schedule.Channel.Name[0].Value != null);
-                if (schedule.Channel.Description != null && schedule.Channel.Description.Length > 0) sdkSchedule.ChannelDesc = getStringSpecified(schedule.Channel.Description[0].Value, schedule.Channel.Description[0].Value != null);
+                if(schedule.Channel.Name != null && schedule.Channel.Name.Length > 0)sdkSchedule.ChannelName = schedule.Channel.Name[0].Value ?? string.Empty;
+                if (schedule.Channel.Description != null && schedule.Channel.Description.Length > 0) sdkSchedule.ChannelDesc = schedule.Channel.Description[0].Value ?? string.Empty;
             }
 
             sdkSchedule.ScheduleName = isObj(schedule.ScheduleName) ? schedule.ScheduleName.Value : string.Empty;

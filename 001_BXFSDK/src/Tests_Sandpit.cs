@@ -171,8 +171,8 @@ namespace BXFSDK
             content.ContentId.Items[0] = hn;
             content.ContentId.Items[1] = altId;
             // Name and Description are written only when non-empty, with the language "eng".
-            if (!string.IsNullOrEmpty(sdkContent.Name)) content.Name = new BXF.BxfText[] { new BXF.BxfText() { Value = sdkContent.Name, lang = "eng" } };
-            if (!string.IsNullOrEmpty(sdkContent.Description)) content.Description = new BXF.BxfText[] { new BXF.BxfText() { Value = sdkContent.Description, lang = "eng" } };
+            if (!string.IsNullOrEmpty(sdkContent.Name)) content.Name = new BXF.BxfText[] { new BXF.BxfText() { Value = sdkContent.Name, lang = CBXF.XSD.lang } };
+            if (!string.IsNullOrEmpty(sdkContent.Description)) content.Description = new BXF.BxfText[] { new BXF.BxfText() { Value = sdkContent.Description, lang = CBXF.XSD.lang } };
             content.action = new SDKActionConverter().ToBXF(ref content.actionSpecified, sdkContent.Action);
             return content;
         }
