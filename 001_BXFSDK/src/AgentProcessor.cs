@@ -296,7 +296,7 @@ namespace BXFSDK
                 GatherBxfMessageHeader(ref bxfMsg);
                 bxfMsg.originMessageId = originMessageId;
                 bxfMsg.messageType = MessageType.Reply;
-                bxfMsg.status = "error";
+                bxfMsg.status = CBXF.ERRORS.Status;
                 Array.Resize(ref bxfMsg.error, 1);
                 bxfMsg.error[0] = error;
                 bxfMsg.errorDescription = errorDescription;
@@ -342,7 +342,7 @@ namespace BXFSDK
             }
             catch (Exception e)
             {
-                throw new SDKException(string.Format("{0} {1}: {2}", "Reading config file Error", path, e.Message), e);
+                throw new SDKException(string.Format("{0} {1}: {2}", CBXF.ERRORS.Configurator, path, e.Message), e);
             }
         }
     }

@@ -16,7 +16,7 @@ namespace BXFSDK
 		/// </summary>
 		public AutomationAgent()
 		{
-			this._agentProcessor.ThreadName = "Automation Agent";
+			this._agentProcessor.ThreadName = CBXF.AGENT.Automation;
 		}
 
 		/// <summary>

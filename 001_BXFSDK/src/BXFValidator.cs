@@ -41,7 +41,7 @@ namespace BXFSDK
             }
             catch (Exception ex)
             {
-                throw new SDKException(string.Format("{0} {1}: {2}", "Reading config file Error", xpath, ex.Message), ex);
+                throw new SDKException(string.Format("{0} {1}: {2}", CBXF.ERRORS.Configurator, xpath, ex.Message), ex);
             }
 
             // Without a bxf schema the validator stays uninitialised and Validate returns false.
@@ -59,7 +59,7 @@ namespace BXFSDK
                 }
                 catch (Exception ex)
                 {
-                    throw new SDKException(string.Format("{0} {1}", "Reading config file Error", bxfSchemaLocation), ex);
+                    throw new SDKException(string.Format("{0} {1}", CBXF.ERRORS.Configurator, bxfSchemaLocation), ex);
                 }
             }
         }
@@ -75,11 +75,11 @@ namespace BXFSDK
             // and makes Validate return false.
             if (e.Severity == XmlSeverityType.Error || e.Severity == XmlSeverityType.Warning)
             {
-                ErrorLogger.Instance.Warn(string.Format("{3}: line: {0}, pos: {1} \n{2}", e.Exception.LineNumber, e.Exception.LinePosition, e.Exception.Message, "BXF Message XSD Validation Warning"));
+                ErrorLogger.Instance.Warn(string.Format("{3}: line: {0}, pos: {1} \n{2}", e.Exception.LineNumber, e.Exception.LinePosition, e.Exception.Message, CBXF.ERRORS.BxfXSDValidationWarn));
             }
             if (e.Severity == XmlSeverityType.Error)
             {
-                throw new SDKException(string.Format("{0}: {1}", "BXF Message XSD Validation Error", e.Message));
+                throw new SDKException(string.Format("{0}: {1}", CBXF.ERRORS.BxfXSDValidationErr, e.Message));
             }
         }
 
@@ -101,7 +101,7 @@ namespace BXFSDK
                 }
                 catch (Exception ex)
                 {
-                    ErrorLogger.Instance.Error(string.Format("{0}: {1}", "BXF Message XSD Validation Error", ex.Message));
+                    ErrorLogger.Instance.Error(string.Format("{0}: {1}", CBXF.ERRORS.BxfXSDValidationErr, ex.Message));
                     retVal = false;
                 }
             }

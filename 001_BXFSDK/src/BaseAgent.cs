@@ -83,7 +83,7 @@ namespace BXFSDK
 				{
 					// A failed asynchronous processing result is answered with a NAK, error
 					// "processing_exception", and the response's error message.
-					sendNAK(response.OriginMessageId.ToString(), "processing_exception", response.ErrorMessage);
+					sendNAK(response.OriginMessageId.ToString(), CBXF.BXFERRORTYPES.processing_exception, response.ErrorMessage);
 				}
 			}
 		}
@@ -118,7 +118,7 @@ namespace BXFSDK
 			}
 			catch (Exception e)
 			{
-				throw new SDKException("Send Bxf Message Error", e);
+				throw new SDKException(CBXF.ERRORS.SendBxfMessage, e);
 			}
 		}
 		/// <summary>
@@ -137,7 +137,7 @@ namespace BXFSDK
 			}
 			catch (Exception e)
 			{
-				throw new SDKException("Send Bxf Message Error", e);
+				throw new SDKException(CBXF.ERRORS.SendBxfMessage, e);
 			}
         }
         protected void sendNAK(String originMessageId, string error, string errorDescription)
@@ -151,7 +151,7 @@ namespace BXFSDK
             }
             catch (Exception e)
             {
-                throw new SDKException("Send Bxf Message Error", e);
+                throw new SDKException(CBXF.ERRORS.SendBxfMessage, e);
             }
         }
 
@@ -183,7 +183,7 @@ namespace BXFSDK
 			}
 			catch (Exception e)
 			{
-				throw new SDKException("Send Bxf Message Error", e);
+				throw new SDKException(CBXF.ERRORS.SendBxfMessage, e);
 			}
 		}
 
@@ -217,7 +217,7 @@ namespace BXFSDK
 			}
 			catch (Exception e)
 			{
-				throw new SDKException("Send Bxf Message Error", e);
+				throw new SDKException(CBXF.ERRORS.SendBxfMessage, e);
 			}
 		}
 
@@ -248,7 +248,7 @@ namespace BXFSDK
 			}
 			catch (Exception e)
 			{
-				throw new SDKException("Send Bxf Message Error", e);
+				throw new SDKException(CBXF.ERRORS.SendBxfMessage, e);
 			}
 		}
 
@@ -278,7 +278,7 @@ namespace BXFSDK
 			}
 			catch (Exception e)
 			{
-				throw new SDKException("Send Bxf Message Error", e);
+				throw new SDKException(CBXF.ERRORS.SendBxfMessage, e);
 			}
 		}
 
@@ -315,7 +315,7 @@ namespace BXFSDK
 
 					BXFSDK.BXF.BxfAlternateId bxfAlternativeId = new BXFSDK.BXF.BxfAlternateId();
 					bxfAlternativeId.Value = isci;
-					bxfAlternativeId.idType = "ISCI";
+					bxfAlternativeId.idType = CBXF.XSD.ISCI;
 					contentMetaData.ContentId.Items[1] = bxfAlternativeId;
 				}
 				if (sendHouseNumber && !sendISCI)
@@ -361,7 +361,7 @@ namespace BXFSDK
 			}
 			catch (Exception e)
 			{
-				throw new SDKException("Send Bxf Message Error", e);
+				throw new SDKException(CBXF.ERRORS.SendBxfMessage, e);
 			}
 		}
 

@@ -37,7 +37,7 @@ namespace BXFSDK
             }
             catch (Exception e)
             {
-                throw new SDKException(string.Format("{0} {1}", "Reading config file Error", path), e);
+                throw new SDKException(string.Format("{0} {1}", CBXF.ERRORS.Configurator, path), e);
             }
         }
 
@@ -128,7 +128,7 @@ namespace BXFSDK
                 sw.Flush();
                 sw.Close();
             }
-            catch { throw new Exception(string.Format("BXF message logger Error")); }
+            catch { throw new Exception(CBXF.ERRORS.BXFLogger); }
         }
 
         /// <summary>

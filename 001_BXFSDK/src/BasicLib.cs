@@ -25,7 +25,7 @@ namespace BXFSDK
         public string NewId()
         {
             // Example: "urn:uuid:" followed by the new GUID in upper case.
-            return string.Format("urn:uuid:{0}", Guid.NewGuid().ToString().ToUpper());
+            return string.Format(CBXF.XSD.BxfID, Guid.NewGuid().ToString().ToUpper());
         }
 
         public bool isObj(object obj) { return obj != null; }
@@ -113,7 +113,7 @@ namespace BXFSDK
                 Guid = tokens[2];
             }
 
-            return string.Format("urn:uuid:{0}", Guid);
+            return string.Format(CBXF.XSD.BxfID, Guid);
         }
 
         /// <summary>
@@ -150,9 +150,9 @@ namespace BXFSDK
             {
                 string outer = xmlMessage;
 
-                string signStart = "BxfMessage";
-                string signEnd = ">";
-                string signEnd2 = "<";
+                string signStart = CBXF.TAGS.BxfMessage;
+                string signEnd = CBXF.TAGS.TagClose;
+                string signEnd2 = CBXF.TAGS.TagOpen;
                 int st = outer.IndexOf(signStart);
                 int nd = outer.IndexOf(signEnd, st);
                 int nd2 = outer.IndexOf(signEnd2, st);
@@ -161,7 +161,7 @@ namespace BXFSDK
                 string inner = outer.Substring(st + signStart.Length, nd - st - signStart.Length).Trim();
                 inner = inner.Trim();
 
-                return string.Format("<?xml version='1.0' encoding='UTF-8'?><BxfMessage {0}></BxfMessage>", inner);
+                return string.Format(CBXF.XSD.BxfMessageEmpty, inner);
             }
             catch { }
             return string.Empty;

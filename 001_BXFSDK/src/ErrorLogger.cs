@@ -60,7 +60,7 @@ namespace BXFSDK
             }
             catch (Exception ex)
             {
-                throw new SDKException(String.Format("{0} {1}", "Reading config file Error", xpathType), ex);
+                throw new SDKException(String.Format("{0} {1}", CBXF.ERRORS.Configurator, xpathType), ex);
             }
         }
 
@@ -201,9 +201,9 @@ namespace BXFSDK
             if (dataIndex > 0)
             {
                 if (StoreDataMarkup)
-                    data = "<HR><pre><FONT COLOR=\"Green\" SIZE=1>" + FormatHTMLString(msg.Substring(dataIndex + 3, msg.Length - dataIndex - 3)) + "</FONT></pre>";
+                    data = "<HR><pre><FONT COLOR=\"Green\" SIZE=1>" + FormatHTMLString(msg.Substring(dataIndex + DataTag.Length, msg.Length - dataIndex - DataTag.Length)) + "</FONT></pre>";
                 else
-                    data = "<HR><FONT COLOR=\"Green\">" + FormatHTMLString(msg.Substring(dataIndex + 3, msg.Length - dataIndex - 3)) + "</FONT>";
+                    data = "<HR><FONT COLOR=\"Green\">" + FormatHTMLString(msg.Substring(dataIndex + DataTag.Length, msg.Length - dataIndex - DataTag.Length)) + "</FONT>";
 
                 msg = msg.Substring(0, dataIndex);
             }

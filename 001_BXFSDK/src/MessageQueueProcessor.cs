@@ -139,7 +139,7 @@ namespace BXFSDK
 						if(bxfMessage != null)
 						{
 							// error information is not complete
-							return GetNAK(bxfMessage, "processing_exception", "BXF Message Deserialize Error");
+							return GetNAK(bxfMessage, CBXF.BXFERRORTYPES.processing_exception, CBXF.ERRORS.BxfDeserialize);
 						}
 					}
 				}
@@ -147,7 +147,7 @@ namespace BXFSDK
 			}
 			catch (Exception e)
 			{
-				SDKExceptionHandler.Instance.NewException("Process Bxf Message Error", e);
+				SDKExceptionHandler.Instance.NewException(CBXF.ERRORS.ProcessBxfMessage, e);
 			}
 			return "";
 		}
@@ -170,7 +170,7 @@ namespace BXFSDK
 
 				if (!IsBxfXmlValid(xmlMessage))
 				{
-					throw new Exception("BXF Message XSD Validation Error");
+					throw new Exception(CBXF.ERRORS.BxfXSDValidationErr);
 				}
 
 				XmlSerializer serializer = new XmlSerializer(typeof(BXFSDK.BXF.BxfMessage));
@@ -187,7 +187,7 @@ namespace BXFSDK
 			{
 				// Any failure is logged and yields null, which callers treat as an invalid
 				// message.
-				SDKExceptionHandler.Instance.NewException("BXF Message Deserialize Error", e);
+				SDKExceptionHandler.Instance.NewException(CBXF.ERRORS.BxfDeserialize, e);
 			}
 			return bxfMessage;
 		}

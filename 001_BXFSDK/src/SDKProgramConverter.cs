@@ -19,7 +19,7 @@ namespace BXFSDK
             eventData.eventType = BXF.EventDataEventType.Comment;
 
             // Primary Program / Header.
-            if (sdkEventData.EventType == SDKEventType.PrimaryProgramHeader || sdkEventData.EventType == 0)
+            if (sdkEventData.EventType == SDKEventType.PrimaryProgramHeader || sdkEventData.EventType == SDKEventType.PrimaryProgram)
             {
                 eventData.eventType = BXF.EventDataEventType.Primary;
                 if (sdkEventData.EventType == SDKEventType.PrimaryProgramHeader)
@@ -197,7 +197,7 @@ namespace BXFSDK
         /// </summary>
         private string[] OffsetToSDK(BXF.NonPrimaryEvent nonPrimaryEvent)
         {
-            var str = new string[2];
+            var str = new string[CBXF.XSD.MaxNonPrimaryEventOffsets];
             if (nonPrimaryEvent.Offset != null)
             {
                 for (int i = 0; i < nonPrimaryEvent.Offset.Length && i < str.Length; i++)

@@ -17,7 +17,7 @@ namespace BXFSDK
             var sdkQuery = new SDKQuery();
             // Clauses are split on " and " and then on "=". A clause without exactly one "="
             // leaves its slot at the default value.
-            var clause = bxfQuery.WhereClause.Replace(" and ", "┼").Split(new char[] { '┼' });
+            var clause = bxfQuery.WhereClause.Replace(CBXF.XSD.QuerySeparator, "┼").Split(new char[] { '┼' });
             int n = clause.Length;
             sdkQuery.WhereClause = new WhereClause[n];
             for (int i = 0; i < n; ++i)
@@ -52,7 +52,7 @@ namespace BXFSDK
             foreach (var e in sdkQuery.WhereClause)
             {
                 combined = String.Format("{0}{1}{2}=\"{3}\"", combined, andStr, e.WhereClauseName, e.WhereClauseValue);
-                andStr = " and ";
+                andStr = CBXF.XSD.QuerySeparator;
             }
             bxfQuery.WhereClause = combined;
             bxfQuery.ReturnStructure = sdkQuery.ReturnStructure;

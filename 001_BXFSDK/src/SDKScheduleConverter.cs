@@ -126,14 +126,14 @@ namespace BXFSDK
                     schedule.Channel.Name[0] = new TextType();
                     schedule.Channel.Name[0].Value = sdkSchedule.ChannelName;
                     // The language tag is always fixed to "eng".
-                    schedule.Channel.Name[0].lang = "eng";
+                    schedule.Channel.Name[0].lang = CBXF.XSD.lang;
                 }
                 if (sdkSchedule.ChannelDesc.Length > 0)
                 {
                     schedule.Channel.Description = new TextType[1];
                     schedule.Channel.Description[0] = new TextType();
                     schedule.Channel.Description[0].Value = sdkSchedule.ChannelDesc;
-                    schedule.Channel.Description[0].lang = "eng";
+                    schedule.Channel.Description[0].lang = CBXF.XSD.lang;
                 }
             }
             schedule.ScheduleName = new BxfText();

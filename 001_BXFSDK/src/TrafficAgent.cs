@@ -16,7 +16,7 @@ namespace BXFSDK
 		/// </summary>
 		public TrafficAgent()
 		{
-			this._agentProcessor.ThreadName = "Traffic Agent";
+			this._agentProcessor.ThreadName = CBXF.AGENT.Traffic;
 		}
 
 		protected override void InitProcessor()

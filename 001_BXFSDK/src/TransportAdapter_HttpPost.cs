@@ -63,7 +63,7 @@ namespace BXFSDK
                 }
                 catch (Exception e)
                 {
-                    SDKExceptionHandler.Instance.NewException("HttpPost Adapter I Error", e);
+                    SDKExceptionHandler.Instance.NewException(CBXF.ERRORS.Adapter_HttpPostIn, e);
                 }
             }
         }
@@ -96,7 +96,7 @@ namespace BXFSDK
             }
             catch (Exception e)
             {
-                SDKExceptionHandler.Instance.NewException("HttpPost Adapter I Error", e);
+                SDKExceptionHandler.Instance.NewException(CBXF.ERRORS.Adapter_HttpPostIn, e);
             }
 
             // Re-arms even after a failed request, so one bad request does not end listening.
@@ -166,7 +166,7 @@ namespace BXFSDK
             }
             catch (Exception e)
             {
-                SDKExceptionHandler.Instance.NewException("HttpPost Adapter I Error", e);
+                SDKExceptionHandler.Instance.NewException(CBXF.ERRORS.Adapter_HttpPostIn, e);
             }
         }
     }
@@ -199,7 +199,7 @@ namespace BXFSDK
             }
             catch (Exception e)
             {
-                SDKExceptionHandler.Instance.NewException("HttpPost Adapter O Error", e);
+                SDKExceptionHandler.Instance.NewException(CBXF.ERRORS.Adapter_HttpPostOut, e);
             }
         }
 
@@ -221,15 +221,15 @@ namespace BXFSDK
                 using (HttpWebResponse endpointResponse = (HttpWebResponse)req.GetResponse())
                 {
                     string statusCodeDescription = String.Format("POST failed. Received HTTP Status Code: {0}", endpointResponse.StatusCode);
-                    callbackResponse(new SDKResponse("WOT HTTP", endpointResponse.StatusCode == HttpStatusCode.OK, statusCodeDescription));
+                    callbackResponse(new SDKResponse(CBXF.RESPONSE.WOT_HTTP, endpointResponse.StatusCode == HttpStatusCode.OK, statusCodeDescription));
                 }
             }
             catch (Exception ex)
             {
                 // A failure is reported to the subscriber and also logged.
                 if (ex is WebException && ((WebException)ex).Response != null) ((WebException)ex).Response.Close();
-                callbackResponse(new SDKResponse("WOT HTTP", false, ex.Message));
-                SDKExceptionHandler.Instance.NewException("HttpPost Adapter O Error", ex);
+                callbackResponse(new SDKResponse(CBXF.RESPONSE.WOT_HTTP, false, ex.Message));
+                SDKExceptionHandler.Instance.NewException(CBXF.ERRORS.Adapter_HttpPostOut, ex);
             }
 
         }
@@ -333,7 +333,7 @@ namespace BXFSDK
             }
             catch (Exception e)
             {
-                throw new SDKException(String.Format("{0} {1}", "Reading config file Error", xmlNodeTitle), e);
+                throw new SDKException(String.Format("{0} {1}", CBXF.ERRORS.Configurator, xmlNodeTitle), e);
             }
 
         }

@@ -95,7 +95,7 @@ namespace BXFSDK.BXF
 			try
 			{
 				var namespaces = new XmlSerializerNamespaces();
-				namespaces.Add("pmcp", "http://www.atsc.org/XMLSchemas/pmcp/2007/3.1");
+				namespaces.Add("pmcp", CBXF.XSD.PmcpNamespace);
 
 				var xmlserializer = new XmlSerializer(this.GetType());
 				var stringWriter = new StringWriter();
@@ -105,7 +105,7 @@ namespace BXFSDK.BXF
 			}
 			catch (Exception ex)
 			{
-				retVal = string.Format("{0}: {1}", "BXF Message Serialize Error", ex.Message);
+				retVal = string.Format("{0}: {1}", CBXF.ERRORS.BxfSerialize, ex.Message);
                 ErrorLogger.Instance.Error(retVal);
 			}
 			return retVal;
