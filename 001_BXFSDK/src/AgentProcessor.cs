@@ -324,13 +324,11 @@ namespace BXFSDK
         /// </summary>
         internal void LoadCfg(XmlDocument xmlCfg, string cubeId)
         {
-            XmlDocument xmlConfig = xmlCfg;
-
             string path = string.Empty;
             try
             {
                 path = string.Format("Cubes/{0}", cubeId);
-                XmlNode agent = xmlConfig.SelectSingleNode(path);
+                XmlNode agent = xmlCfg.SelectSingleNode(path);
 
                 read_cfg_string(agent, ref Attributes.userName, "userName");
                 read_cfg_string(agent, ref Attributes.origin, "origin");

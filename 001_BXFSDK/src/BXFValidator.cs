@@ -28,14 +28,13 @@ namespace BXFSDK
         {
             string bxfSchemaLocation = string.Empty;
             string bxfSoapSchemaLocation = string.Empty;
-            XmlDocument _cfg = xmlCfg;
             string xpath = string.Empty;
             try
             {
                 // The config is read at Cubes/<cubeId>, with schema locations under "bxf" and
                 // "pmcp".
                 xpath = string.Format("Cubes/{0}", cubeId);
-                XmlNode _cube = _cfg.SelectSingleNode(xpath);
+                XmlNode _cube = xmlCfg.SelectSingleNode(xpath);
                 read_cfg_string(_cube, ref bxfSchemaLocation, "bxf");
                 read_cfg_string(_cube, ref bxfSoapSchemaLocation, "pmcp");
             }

@@ -178,8 +178,7 @@ namespace BXFSDK
 				bxfMessage.Item = bxfMessageData;
 
 				this.SendBxfMessage(bxfMessage);
-				String tmp = bxfMessage.ToString();
-				ErrorLogger.Instance.Debug(String.Format("Send Schedule: {0}", tmp));
+				ErrorLogger.Instance.Debug(String.Format("Send Schedule: {0}", bxfMessage.ToString()));
 			}
 			catch (Exception e)
 			{
@@ -243,8 +242,7 @@ namespace BXFSDK
 				bxfMessage.Item = bxfMessageData;
 
 				this.SendBxfMessage(bxfMessage);
-				String tmp = bxfMessage.ToString();
-				ErrorLogger.Instance.Debug(String.Format("Send DubList: {0}", tmp));
+				ErrorLogger.Instance.Debug(String.Format("Send DubList: {0}", bxfMessage.ToString()));
 			}
 			catch (Exception e)
 			{
@@ -273,8 +271,7 @@ namespace BXFSDK
 				bxfMessage.Item = bxfMessageData;
 
 				this.SendBxfMessage(bxfMessage);
-				String tmp = bxfMessage.ToString();
-				ErrorLogger.Instance.Debug(String.Format("Send PurgeList: {0}", tmp));
+				ErrorLogger.Instance.Debug(String.Format("Send PurgeList: {0}", bxfMessage.ToString()));
 			}
 			catch (Exception e)
 			{
@@ -356,8 +353,7 @@ namespace BXFSDK
 
 				this.SendBxfMessage(bxfMessage);
 
-				string tmp = bxfMessage.ToString();
-				ErrorLogger.Instance.Debug(String.Format("Send TransferStatus: {0}", tmp));
+				ErrorLogger.Instance.Debug(String.Format("Send TransferStatus: {0}", bxfMessage.ToString()));
 			}
 			catch (Exception e)
 			{

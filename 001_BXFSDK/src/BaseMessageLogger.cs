@@ -23,13 +23,11 @@ namespace BXFSDK
 
         public override void LoadCfg(XmlDocument xmlCfg, string cubeId)
         {
-            XmlDocument xmlConfig = xmlCfg;
-
             string path = string.Empty;
             try
             {
                 path = string.Format("Cubes/{0}", cubeId);
-                XmlNode node = xmlConfig.SelectSingleNode(path);
+                XmlNode node = xmlCfg.SelectSingleNode(path);
 
                 read_cfg_bool(node, ref IncomingEnabled, "incoming");
                 read_cfg_bool(node, ref OutcomingEnabled, "outcoming");

@@ -148,18 +148,15 @@ namespace BXFSDK
         {
             try
             {
-                string outer = xmlMessage;
-
                 string signStart = CBXF.TAGS.BxfMessage;
                 string signEnd = CBXF.TAGS.TagClose;
                 string signEnd2 = CBXF.TAGS.TagOpen;
-                int st = outer.IndexOf(signStart);
-                int nd = outer.IndexOf(signEnd, st);
-                int nd2 = outer.IndexOf(signEnd2, st);
+                int st = xmlMessage.IndexOf(signStart);
+                int nd = xmlMessage.IndexOf(signEnd, st);
+                int nd2 = xmlMessage.IndexOf(signEnd2, st);
                 if (nd2 >= 0 && nd > nd2) { nd = nd2; }
 
-                string inner = outer.Substring(st + signStart.Length, nd - st - signStart.Length).Trim();
-                inner = inner.Trim();
+                string inner = xmlMessage.Substring(st + signStart.Length, nd - st - signStart.Length).Trim();
 
                 return string.Format(CBXF.XSD.BxfMessageEmpty, inner);
             }

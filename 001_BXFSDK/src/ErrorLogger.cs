@@ -44,12 +44,11 @@ namespace BXFSDK
         /// </summary>
         public override void LoadCfg(XmlDocument xmlCfg, string cubeId)
         {
-            XmlDocument cfg = xmlCfg;
             string xpathType = string.Empty;
             try
             {
                 xpathType = string.Format("Cubes/{0}", cubeId);
-                XmlNode node = cfg.SelectSingleNode(xpathType);
+                XmlNode node = xmlCfg.SelectSingleNode(xpathType);
 
                 read_cfg_bool(node, ref DebugEnabled, "debug");
                 read_cfg_bool(node, ref InfoEnabled, "info");

@@ -32,8 +32,7 @@ namespace BXFSDK
             // (Complete == false).
             if (scheduleAsRun.Item is BXF.BasicAsRun)
             {
-                BXF.BasicAsRun basicAsRun = null;
-                basicAsRun = scheduleAsRun.Item as BXF.BasicAsRun;
+                BXF.BasicAsRun basicAsRun = scheduleAsRun.Item as BXF.BasicAsRun;
                 asRunDetail = basicAsRun.AsRunDetail;
                 sdkAsRunEvent.EventId = isObj(basicAsRun.AsRunEventId) ? basicAsRun.AsRunEventId.Item as string : string.Empty;
                 sdkAsRunEvent.BillingReferenceCode = isObj(basicAsRun.AsRunEventId) ? basicAsRun.AsRunEventId.BillingReferenceCode : null;
@@ -47,9 +46,8 @@ namespace BXFSDK
             // null.
             if (scheduleAsRun.Item is BXF.CompleteAsRun)
             {
-                BXF.CompleteAsRun completeAsRun = null;
-                completeAsRun = scheduleAsRun.Item as BXF.CompleteAsRun;
-                asRunDetail = (BXF.AsRunDetail)completeAsRun.AsRunDetail;
+                BXF.CompleteAsRun completeAsRun = scheduleAsRun.Item as BXF.CompleteAsRun;
+                asRunDetail = completeAsRun.AsRunDetail;
                 // Convert BXFEvent to SDKEvent.
                 sdkAsRunEvent.Event = new SDKEventConverter().ToSDK(completeAsRun);
             }
@@ -97,8 +95,7 @@ namespace BXFSDK
                 basicAsRun.AsRunEventId.BillingReferenceCode = sdkAsRunEvent.BillingReferenceCode;
 
                 // Convert SDKContent to BXFContent.
-                BXF.ContentMetaData absctContent = new SDKContentConverter().ToBXF(sdkAsRunEvent.Content);
-                basicAsRun.Content = absctContent;
+                basicAsRun.Content = new SDKContentConverter().ToBXF(sdkAsRunEvent.Content);
                 basicAsRun.AsRunDetail = asRunDetail;
                 scheduleAsRun.Item = basicAsRun;
             }

@@ -26,13 +26,13 @@ namespace BXFSDK
             sdkSchedule.OriginMessageId = originMessageId;
             sdkSchedule.ScheduleId = UUID2Guid(schedule.scheduleId);
             sdkSchedule.dayPattern = schedule.dayPattern;
-            (sdkSchedule as SDKScheduleBase).ScheduleStart = schedule.scheduleStartSpecified ? (DateTime?)schedule.scheduleStart : null;
-            (sdkSchedule as SDKScheduleBase).ScheduleEnd = schedule.scheduleEndSpecified ? (DateTime?)schedule.scheduleEnd : null;
+            sdkSchedule.ScheduleStart = schedule.scheduleStartSpecified ? (DateTime?)schedule.scheduleStart : null;
+            sdkSchedule.ScheduleEnd = schedule.scheduleEndSpecified ? (DateTime?)schedule.scheduleEnd : null;
 
-            (sdkSchedule as SDKScheduleBase).ChannelNumber =
-                (sdkSchedule as SDKScheduleBase).ChannelShortName =
-                (sdkSchedule as SDKScheduleBase).ChannelName =
-                (sdkSchedule as SDKScheduleBase).ChannelDesc = string.Empty;
+            sdkSchedule.ChannelNumber =
+                sdkSchedule.ChannelShortName =
+                sdkSchedule.ChannelName =
+                sdkSchedule.ChannelDesc = string.Empty;
             if (schedule.Channel != null)
             {
                 sdkSchedule.ChannelNumber = schedule.Channel.channelNumber ?? string.Empty;

@@ -55,7 +55,7 @@ namespace BXFSDK
             // Unless the caller says otherwise, a ';' or '.' anywhere in the string marks drop
             // frame.
             if (dropFrame == null)
-                dropFrame = timecodeStr.IndexOfAny(new[] { ';', '.' }) != -1 ? true : false;
+                dropFrame = timecodeStr.IndexOfAny(new[] { ';', '.' }) != -1;
 
             var item = new SDKTimecode() { FrameRate = frameRate, Dropframe = dropFrame.Value };
 
@@ -97,7 +97,7 @@ namespace BXFSDK
 
         public static explicit operator TimeSpan(SDKTimecode timecode)
         {
-            return TimeSpan.FromMilliseconds((double)timecode.ToMilliseconds());
+            return TimeSpan.FromMilliseconds(timecode.ToMilliseconds());
         }
 
         /// <summary>

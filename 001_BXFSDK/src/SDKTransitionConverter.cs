@@ -108,9 +108,7 @@ namespace BXFSDK
         {
             // With no audio transitions the arrays become empty rather than null, so callers can
             // read Length safely.
-            int flag = isObj(eventData) && isObj(eventData.Transitions) && isObj(eventData.Transitions.AudioTransitions) ? 1 : 0;
-
-            if (flag == 0)
+            if (!(isObj(eventData) && isObj(eventData.Transitions) && isObj(eventData.Transitions.AudioTransitions)))
             {
                 sdkEventData.AudioTransitionMode = new SDKAudioTransitionMode[0];
                 sdkEventData.AudioTransitionRate = new SDKAudioTransitionRate[0];
@@ -145,8 +143,7 @@ namespace BXFSDK
             sdkEventData.VideoTransitionInType = sdkEventData.VideoTransitionOutType = SDKVideoTransitionType.None;
             sdkEventData.VideoTransitionInRate = sdkEventData.VideoTransitionOutRate = SDKVideoRate.None;
 
-            int flag = isObj(eventData) && isObj(eventData.Transitions) && isObj(eventData.Transitions.VideoTransitions) ? 1 : 0;
-            if (flag == 0)
+            if (!(isObj(eventData) && isObj(eventData.Transitions) && isObj(eventData.Transitions.VideoTransitions)))
             {
                 return;
             }

@@ -131,13 +131,13 @@ namespace BXFSDK
                     {
                         if (contentMetaData.ContentId.Items[i] is BXF.BxfHouseNumber)
                         {
-                            string houseNumberString = ((contentMetaData.ContentId.Items[i] as BXF.BxfHouseNumber)).Value;
+                            string houseNumberString = (contentMetaData.ContentId.Items[i] as BXF.BxfHouseNumber).Value;
                             content.HouseNumber = getStringSpecified(houseNumberString, houseNumberString != null);
                         }
 
                         if (contentMetaData.ContentId.Items[i] is BXF.BxfAlternateId)
                         {
-                            string alternateIdString = ((contentMetaData.ContentId.Items[i] as BXF.BxfAlternateId)).Value;
+                            string alternateIdString = (contentMetaData.ContentId.Items[i] as BXF.BxfAlternateId).Value;
                             content.AlternateId = getStringSpecified(alternateIdString, alternateIdString != null);
                             content.AlternateIdType = (contentMetaData.ContentId.Items[i] as BXF.BxfAlternateId).idType;
                         }

@@ -320,14 +320,13 @@ namespace BXFSDK
         /// </summary>
         public override void LoadCfg(XmlDocument xmlCfg, String cubeId)
         {
-            XmlDocument xmlDoc = xmlCfg;
             String xmlNodeTitle = String.Empty;
 
             try
             {
                 // parse sendAdress and listenAdress
                 xmlNodeTitle = String.Format("Cubes/{0}", cubeId);
-                XmlNode cubeNodes = xmlDoc.SelectSingleNode(xmlNodeTitle);
+                XmlNode cubeNodes = xmlCfg.SelectSingleNode(xmlNodeTitle);
                 read_cfg_string(cubeNodes, ref sendAddr, "send");
                 read_cfg_string(cubeNodes, ref listenAddr, "listen");
             }
