@@ -27,7 +27,7 @@ namespace BXFSDK
 			this._agentProcessor = new AgentProcessor(this);
 		}
 		#endregion
-		#region Callback mehtods
+		#region Callback methods
 		
 		#region for CallbackEvent
 		/// <summary>

@@ -27,7 +27,7 @@ namespace BXFSDK
         public void LoadCfg(XmlDocument xmlCfg, string cubeId)
         {
             string bxfSchemaLocation = string.Empty;
-            string bxfSoapSchemaLocation = string.Empty;
+            string pmcpSchemaLocation = string.Empty;
             string xpath = string.Empty;
             try
             {
@@ -36,7 +36,7 @@ namespace BXFSDK
                 xpath = string.Format("Cubes/{0}", cubeId);
                 XmlNode _cube = xmlCfg.SelectSingleNode(xpath);
                 read_cfg_string(_cube, ref bxfSchemaLocation, "bxf");
-                read_cfg_string(_cube, ref bxfSoapSchemaLocation, "pmcp");
+                read_cfg_string(_cube, ref pmcpSchemaLocation, "pmcp");
             }
             catch (Exception ex)
             {
@@ -50,9 +50,9 @@ namespace BXFSDK
                 try
                 {
                     _settings.Schemas.Add(null, bxfSchemaLocation);
-                    if (bxfSoapSchemaLocation.Length > 0)
+                    if (pmcpSchemaLocation.Length > 0)
                     {
-                        _settings.Schemas.Add(null, bxfSoapSchemaLocation);
+                        _settings.Schemas.Add(null, pmcpSchemaLocation);
                     }
                     _isinit = true;
                 }

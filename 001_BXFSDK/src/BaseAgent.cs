@@ -223,8 +223,8 @@ namespace BXFSDK
 		protected void sendDubList(SDKDubList dubList)
 		{
 			// An empty list sends nothing. The length is read outside the try.
-			int schedulesCount = dubList.Length;
-			if (schedulesCount == 0)
+			int transfersCount = dubList.Length;
+			if (transfersCount == 0)
 				return;
 			try
 			{
@@ -234,8 +234,8 @@ namespace BXFSDK
 				bxfMessage.messageType = BXFSDK.BXF.MessageType.Information;
 
 				BXFSDK.BXF.BxfMessageBxfData bxfMessageData = new BXFSDK.BXF.BxfMessageBxfData(); ;
-				bxfMessageData.Items = new object[schedulesCount];
-				for (int i = 0; i < schedulesCount; i++)
+				bxfMessageData.Items = new object[transfersCount];
+				for (int i = 0; i < transfersCount; i++)
 				{
 					bxfMessageData.Items[i] = (new SDKTransferConverter().ToBXF(dubList[i]));
 				}
@@ -252,8 +252,8 @@ namespace BXFSDK
 
 		protected void sendPurgeList(SDKPurgeList purgeList)
 		{
-			int schedulesCount = purgeList.Length;
-			if (schedulesCount == 0)
+			int transfersCount = purgeList.Length;
+			if (transfersCount == 0)
 				return;
 			try
 			{
@@ -263,8 +263,8 @@ namespace BXFSDK
 				bxfMessage.messageType = BXFSDK.BXF.MessageType.Information;
 
 				BXFSDK.BXF.BxfMessageBxfData bxfMessageData = new BXFSDK.BXF.BxfMessageBxfData(); ;
-				bxfMessageData.Items = new object[schedulesCount];
-				for (int i = 0; i < schedulesCount; i++)
+				bxfMessageData.Items = new object[transfersCount];
+				for (int i = 0; i < transfersCount; i++)
 				{
 					bxfMessageData.Items[i] = (new SDKTransferConverter().ToBXF(purgeList[i]));
 				}

@@ -70,11 +70,11 @@ namespace BXFSDK
                 xmlDoc.XmlResolver = null;
                 StringReader stringReader = new StringReader(xmlString);
                 xmlDoc.Load(stringReader);
-                XmlNodeList nl_AutomationEvent = xmlDoc.SelectNodes("/");
+                XmlNodeList nl_Document = xmlDoc.SelectNodes("/");
 
-                if (nl_AutomationEvent.Count > 0)
+                if (nl_Document.Count > 0)
                 {
-                    XmlNodeReader reader = new XmlNodeReader(nl_AutomationEvent.Item(0));
+                    XmlNodeReader reader = new XmlNodeReader(nl_Document.Item(0));
 
                     System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
 

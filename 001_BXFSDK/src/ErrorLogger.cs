@@ -44,11 +44,11 @@ namespace BXFSDK
         /// </summary>
         public override void LoadCfg(XmlDocument xmlCfg, string cubeId)
         {
-            string xpathType = string.Empty;
+            string xpath = string.Empty;
             try
             {
-                xpathType = string.Format("Cubes/{0}", cubeId);
-                XmlNode node = xmlCfg.SelectSingleNode(xpathType);
+                xpath = string.Format("Cubes/{0}", cubeId);
+                XmlNode node = xmlCfg.SelectSingleNode(xpath);
 
                 read_cfg_bool(node, ref DebugEnabled, "debug");
                 read_cfg_bool(node, ref InfoEnabled, "info");
@@ -59,7 +59,7 @@ namespace BXFSDK
             }
             catch (Exception ex)
             {
-                throw new SDKException(String.Format("{0} {1}", CBXF.ERRORS.Configurator, xpathType), ex);
+                throw new SDKException(String.Format("{0} {1}", CBXF.ERRORS.Configurator, xpath), ex);
             }
         }
 

@@ -84,13 +84,13 @@ namespace BXFSDK
 
 		private void LoopQueueOut()
 		{
-			String messgae = null;
-			if (!this.QueueOut.TryDequeue(out messgae))
+			String message = null;
+			if (!this.QueueOut.TryDequeue(out message))
 			{
 				return;
 			}
 
-            BxfMessageReady(messgae);
+            BxfMessageReady(message);
 			
 		}
         

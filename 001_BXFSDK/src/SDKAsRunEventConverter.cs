@@ -126,13 +126,13 @@ namespace BXFSDK
                     return new SDKAsRunStatusType[0];
 
                 int n = asRunDetail.Status.Length;
-                var sdkStauses = new SDKAsRunStatusType[n];
+                var sdkStatuses = new SDKAsRunStatusType[n];
                 for (int i = 0; i < n; ++i)
                 {
-                    sdkStauses[i] = ToEnum<SDKAsRunStatusType>(asRunDetail.Status[i].ToString());
+                    sdkStatuses[i] = ToEnum<SDKAsRunStatusType>(asRunDetail.Status[i].ToString());
                 }
 
-                return sdkStauses;
+                return sdkStatuses;
             }
             set
             {

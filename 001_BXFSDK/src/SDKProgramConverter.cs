@@ -115,7 +115,7 @@ namespace BXFSDK
             if (bxfPrimary != null)
             {
                 var bxfProgramEvent = bxfPrimary.Item as BXF.ProgramEvent;
-                var bxfNonProgaramEvent = bxfPrimary.Item as BXF.NonProgramEvent;
+                var bxfNonProgramEvent = bxfPrimary.Item as BXF.NonProgramEvent;
 
                 // Program.
                 if (bxfProgramEvent != null)
@@ -127,10 +127,10 @@ namespace BXFSDK
                 }
 
                 // NonProgram/NonProgramDetail.
-                if (bxfNonProgaramEvent != null)
+                if (bxfNonProgramEvent != null)
                 {
                     sdkEventData.EventType = SDKEventType.PrimaryNonProgram;
-                    BXF.NonProgramDetail bxfNonProgramDetail = bxfNonProgaramEvent.Details;
+                    BXF.NonProgramDetail bxfNonProgramDetail = bxfNonProgramEvent.Details;
                     if (bxfNonProgramDetail != null)
                     {
                         sdkEventData.PrimaryNonProgram_AdType = getAdType(bxfNonProgramDetail);

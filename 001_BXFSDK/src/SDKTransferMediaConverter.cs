@@ -19,7 +19,7 @@ namespace BXFSDK
             var retVal = new SDKTransferMedia();
             //baseband media
             var baseband = (media.Item as BaseMediaBaseBand);
-            var precomressedTS = (media.Item as BaseMediaPrecompressedTS);
+            var precompressedTS = (media.Item as BaseMediaPrecompressedTS);
             if (baseband != null)
             {
                 retVal.BaseBand = new SDKTransferMedia_BaseBand();
@@ -27,12 +27,12 @@ namespace BXFSDK
                 retVal.BaseBand.xmlVideo = Serialize<Video>(typeof(Video), baseband.Video);
                 retVal.BaseBand.xmlCaption = Serialize<BxfCaptions>(typeof(BxfCaptions), baseband.Captions);
             }
-            if (precomressedTS != null)
+            if (precompressedTS != null)
             {
                 retVal.PrecomressedTS = new SDKTransferMedia_PrecompressedTS();
-                retVal.PrecomressedTS.xmlTSAudio = Serialize<TSAudio>(typeof(TSAudio), precomressedTS.TSAudio);
-                retVal.PrecomressedTS.xmlTSVideo = Serialize<TSVideo>(typeof(TSVideo), precomressedTS.TSVideo);
-                retVal.PrecomressedTS.xmlTSData = Serialize<BaseMediaPrecompressedTSTSData>(typeof(BaseMediaPrecompressedTSTSData), precomressedTS.TSData);
+                retVal.PrecomressedTS.xmlTSAudio = Serialize<TSAudio>(typeof(TSAudio), precompressedTS.TSAudio);
+                retVal.PrecomressedTS.xmlTSVideo = Serialize<TSVideo>(typeof(TSVideo), precompressedTS.TSVideo);
+                retVal.PrecomressedTS.xmlTSData = Serialize<BaseMediaPrecompressedTSTSData>(typeof(BaseMediaPrecompressedTSTSData), precompressedTS.TSData);
             }
             //medialocation
             int l = 1;

@@ -219,8 +219,8 @@ namespace BXFSDK
 
             if (source is BXFSDK.BXF.AsRunDetail)
             {
-                BXF.AsRunDetail eventData = (BXF.AsRunDetail)(Object)source;
-                eventData.StartDateTime = sdt;
+                BXF.AsRunDetail asRunDetail = (BXF.AsRunDetail)(Object)source;
+                asRunDetail.StartDateTime = sdt;
             }
         }
 
@@ -263,18 +263,18 @@ namespace BXFSDK
                 if (duration != null)
                 { 
                    eventData.LengthOption = new BXF.EventDataLengthOption(); 
-                   BXF.EventDataLengthOptionDuration edurat = new BXF.EventDataLengthOptionDuration();
-                   edurat.Item = duration.Item;
-                   edurat.nominalFlag = true;
-                   edurat.nominalFlagSpecified = true;
-                   eventData.LengthOption.Item = edurat;
+                   BXF.EventDataLengthOptionDuration lengthDuration = new BXF.EventDataLengthOptionDuration();
+                   lengthDuration.Item = duration.Item;
+                   lengthDuration.nominalFlag = true;
+                   lengthDuration.nominalFlagSpecified = true;
+                   eventData.LengthOption.Item = lengthDuration;
                 }
             }
 
             if (source is BXFSDK.BXF.AsRunDetail)
             {
-                BXF.AsRunDetail eventData = (BXF.AsRunDetail)(Object)source;
-                eventData.Duration = duration;
+                BXF.AsRunDetail asRunDetail = (BXF.AsRunDetail)(Object)source;
+                asRunDetail.Duration = duration;
             }
         }
 
@@ -429,8 +429,8 @@ namespace BXFSDK
 
             if (datetime is BXF.BxfUtcDateTime)
             {
-                BXF.BxfUtcDateTime smptedt = (BXF.BxfUtcDateTime)datetime;
-                return smptedt.Value;
+                BXF.BxfUtcDateTime utcdt = (BXF.BxfUtcDateTime)datetime;
+                return utcdt.Value;
             }
 
             DateTime result;

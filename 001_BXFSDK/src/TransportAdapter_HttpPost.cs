@@ -19,7 +19,7 @@ namespace BXFSDK
         private HttpListener listener;
 
         private Thread bgThread;
-        private Guid UI;
+        private Guid listenerId;
 
         public HTTPConnectorIn(String URL)
         {
@@ -33,12 +33,12 @@ namespace BXFSDK
             if (!HttpListener.IsSupported) return;
 
             // A new Guid on each start gives each listener thread its own name.
-            UI = Guid.NewGuid();
+            listenerId = Guid.NewGuid();
 
             listener = new HttpListener();
             bgThread = new Thread(new ThreadStart(ThreadListen));
             bgThread.IsBackground = true;
-            bgThread.Name = "HttpConnectorIn" + UI.ToString();
+            bgThread.Name = "HttpConnectorIn" + listenerId.ToString();
 
             string prefix = String.Format("{0}/", url);
             listener.Prefixes.Add(prefix);
@@ -320,19 +320,19 @@ namespace BXFSDK
         /// </summary>
         public override void LoadCfg(XmlDocument xmlCfg, String cubeId)
         {
-            String xmlNodeTitle = String.Empty;
+            String xpath = String.Empty;
 
             try
             {
                 // parse sendAdress and listenAdress
-                xmlNodeTitle = String.Format("Cubes/{0}", cubeId);
-                XmlNode cubeNodes = xmlCfg.SelectSingleNode(xmlNodeTitle);
-                read_cfg_string(cubeNodes, ref sendAddr, "send");
-                read_cfg_string(cubeNodes, ref listenAddr, "listen");
+                xpath = String.Format("Cubes/{0}", cubeId);
+                XmlNode cubeNode = xmlCfg.SelectSingleNode(xpath);
+                read_cfg_string(cubeNode, ref sendAddr, "send");
+                read_cfg_string(cubeNode, ref listenAddr, "listen");
             }
             catch (Exception e)
             {
-                throw new SDKException(String.Format("{0} {1}", CBXF.ERRORS.Configurator, xmlNodeTitle), e);
+                throw new SDKException(String.Format("{0} {1}", CBXF.ERRORS.Configurator, xpath), e);
             }
 
         }
