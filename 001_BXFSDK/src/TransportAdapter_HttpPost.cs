@@ -227,7 +227,7 @@ namespace BXFSDK
             catch (Exception ex)
             {
                 // A failure is reported to the subscriber and also logged.
-                if (ex is WebException && ((WebException)ex).Response != null) ((WebException)ex).Response.Close();
+                if (ex is WebException webException && webException.Response != null) webException.Response.Close();
                 callbackResponse(new SDKResponse(CBXF.RESPONSE.WOT_HTTP, false, ex.Message));
                 SDKExceptionHandler.Instance.NewException(CBXF.ERRORS.Adapter_HttpPostOut, ex);
             }
